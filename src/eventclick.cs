@@ -13,14 +13,13 @@ public class eventclick : MonoBehaviour
 	
 	void Start ()
 	{
-		// Only the "GambarBinatang" object fills these fields, so OnClick needs them set here.
+		// Every object finds valTemp, which the inspector cannot set; only the "GambarBinatang" object fills the public fields here.
+		valTemp = GameObject.Find("ValueTemporary");
 		if(transform.name == "GambarBinatang"){
 			objtransform = transform;
 			namabinatang = objtransform.GetComponent<UISprite>().spriteName;
 
 			GambarBinatang = GameObject.Find("GambarBinatang");
-
-			valTemp = GameObject.Find("ValueTemporary");
 
 			pengaturanmusik = GameObject.Find("Pengaturan Musik");
 
