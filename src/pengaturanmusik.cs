@@ -33,9 +33,9 @@ public class pengaturanmusik : MonoBehaviour
 		// The hold counter rises 0.8 per second and caps at 5, so fading starts 6.25 seconds after
 		// play.
 		timeStopper = timeStopper + Time.deltaTime * 0.8f;
-		if(timeStopper > (5)){
+		if(timeStopper > 5){
 			
-			timeStopper = (5);
+			timeStopper = 5;
 			
 			// Volume then drops 0.4 per second and reaches zero after 2.5 more seconds.
 			timer = timer + Time.deltaTime * .4f;
@@ -51,7 +51,6 @@ public class pengaturanmusik : MonoBehaviour
 	/// </summary>
 	public void ResetAudio()
 	{
-		timer = 1;
 		startingTimeStopping = false;
 		timer = 0;
 		timeStopper = 0;
