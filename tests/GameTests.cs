@@ -32,7 +32,7 @@ public abstract class Dunia
 	protected static Vector3 At (string name) => GameObject.Find(name).transform.position;
 }
 
-public class JobTests : Dunia
+public class PlayTests : Dunia
 {
 	[Fact]
 	public void ChoosingAnAnimalPlaysItThenLoadsItsScene ()
